@@ -63,7 +63,7 @@ namespace ActivAssureChanges.Tests
         /// </summary>
         public List<string[]> Log()
         {
-            return Query("SELECT RequestUri, RequestMessage, ResponseMessage FROM TPA_ServiceLog WHERE LogId > " + lastLogIdBefore + " ORDER BY LogId");
+            return Query("SELECT RequestUri, RequestMessage, ResponseMessage FROM TPA_ServiceLog WHERE LogId > @lastLogIdBefore ORDER BY LogId");
         }
 
         List<string[]> Query(string sql)
@@ -72,6 +72,7 @@ namespace ActivAssureChanges.Tests
             using (var connection = new MySqlConnection(connectionString))
             using (var command = new MySqlCommand(sql, connection))
             {
+                command.Parameters.AddWithValue("@lastLogIdBefore", lastLogIdBefore);
                 connection.Open();
                 using (MySqlDataReader reader = command.ExecuteReader())
                 {
