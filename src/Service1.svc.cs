@@ -52,7 +52,7 @@ namespace ActivAssureChanges
             // call is made.
             DateTime cutOffDate = DateTime.Parse(cutOffDateString);
             bool isV4 = false;
-            string currentDateString = DateTime.Now.ToString("dd/MM/yyyy");
+            string currentDateString = DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             // Round trip through text drops the time part, so only the calendar day is compared
             // with the cut-off.
             DateTime currentDate = DateTime.ParseExact(currentDateString, "dd/MM/yyyy", CultureInfo.InvariantCulture);

@@ -72,6 +72,20 @@ namespace ActivAssureChanges.Tests
                 AssertUnchangedWithoutSave(running, "1000001");
                 Assert.Equal("V3", Indicator(Get(PolicySystem + "getEntity/1000001")));
             }
+            // The same in a culture whose date separator is not "/"; Mono takes it from LC_ALL.
+            string lcAll = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+            try
+            {
+                using (var running = new Running("cutoffDate", DateTime.Now.ToString("yyyy-MM-dd")))
+                {
+                    AssertUnchangedWithoutSave(running, "1000001");
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", lcAll);
+            }
         }
 
         [Fact]
