@@ -129,10 +129,10 @@ namespace ActivAssureChanges
             if (response != null && !response.Contains("Please provide valid proposal number"))
             {
                 getEntity = Newtonsoft.Json.JsonConvert.DeserializeObject<GetEntity_Resp>(response);
-                // Assumes entityDetail, entityDetails and the attribute list are present; a reply
-                // without them throws.
-                List<BasicdetailAttribute> basicdetailAttributeObj = getEntity.entityDetail.entityDetails.basicdetailAttribute;
-                if (getEntity.entityDetail.entityDetails.productCode.Equals("4226") || getEntity.entityDetail.entityDetails.productCode.Equals("4227"))
+                // A reply without entityDetail or entityDetails is passed back as is; one of 4226 or
+                // 4227 without the attribute list throws after the cut-off.
+                List<BasicdetailAttribute> basicdetailAttributeObj = getEntity.entityDetail?.entityDetails?.basicdetailAttribute;
+                if (getEntity.entityDetail?.entityDetails?.productCode == "4226" || getEntity.entityDetail?.entityDetails?.productCode == "4227")
                 {
                     // Strictly after: on the cut-off day itself the proposal is returned
                     // unchanged. Attribute checks run only after it.

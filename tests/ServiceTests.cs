@@ -10,8 +10,9 @@ namespace ActivAssureChanges.Tests
     /// <summary>
     /// Each test runs the example host and the policy system stand-in and calls the service over
     /// HTTP as a user does. The stand-in's proposals: 1000001 (4226, "V3"), 1000002 (4227, "V4"),
-    /// 1000003 (another product); 2000001 held only by the UAT endpoint; 3000001 (another product)
-    /// and 3000002 (4226, "V3") held only by the Pre endpoint.
+    /// 1000003 (another product), 1000004 (an error reply without entity details); 2000001 held
+    /// only by the UAT endpoint; 3000001 (another product) and 3000002 (4226, "V3") held only by
+    /// the Pre endpoint.
     /// </summary>
     public class ServiceTests
     {
@@ -99,13 +100,16 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job3_an_unknown_proposal_gets_the_policy_system_reply_back()
+        public void Job3_an_unknown_proposal_or_a_reply_without_entity_details_gets_the_policy_system_reply_back()
         {
-            using (new Running())
+            using (var running = new Running())
             {
                 string reply = Call("9999999");
                 Assert.Contains("Please provide valid proposal number", reply);
                 Assert.Equal(Get(PolicySystem + "getEntity/9999999"), reply);
+                reply = Call("1000004");
+                Assert.Equal(Get(PolicySystem + "getEntity/1000004"), reply);
+                Assert.Equal(reply, running.Log().Last(row => row[0].EndsWith("?value=1000004"))[2]);
             }
         }
 
