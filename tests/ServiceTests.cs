@@ -54,7 +54,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public async Task Job1_marks_a_4226_proposal_as_V4_and_returns_it_as_json()
+        public async Task Marks_a_4226_proposal_as_V4_and_returns_it_as_json()
         {
             using (new Running())
             {
@@ -66,7 +66,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job2_on_the_cutoff_day_itself_a_4226_proposal_passes_through_unsaved()
+        public void On_the_cutoff_day_itself_a_4226_proposal_passes_through_unsaved()
         {
             using (var running = new Running("cutoffDate", DateTime.Now.ToString("yyyy-MM-dd")))
             {
@@ -100,7 +100,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job3_an_unknown_proposal_or_a_reply_without_entity_details_gets_the_policy_system_reply_back()
+        public void An_unknown_proposal_or_a_reply_without_entity_details_gets_the_policy_system_reply_back()
         {
             using (var running = new Running())
             {
@@ -114,7 +114,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job4_a_save_reply_saying_not_found_or_another_code_than_200_gives_the_501_body()
+        public void A_save_reply_saying_not_found_or_another_code_than_200_gives_the_501_body()
         {
             using (new Running("saveProposal", PolicySystem + "missing"))
             {
@@ -127,7 +127,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job5_the_WorkflowName_header_picks_the_get_entity_endpoint()
+        public void The_WorkflowName_header_picks_the_get_entity_endpoint()
         {
             using (new Running())
             {
@@ -138,7 +138,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job6_the_incoming_call_and_each_outgoing_call_get_a_log_row_with_the_reply()
+        public void The_incoming_call_and_each_outgoing_call_get_a_log_row_with_the_reply()
         {
             using (var running = new Running())
             {
@@ -155,7 +155,7 @@ namespace ActivAssureChanges.Tests
         }
 
         [Fact]
-        public void Job7_saveProposalGen_gives_the_save_body_that_marks_V4()
+        public void SaveProposalGen_gives_the_save_body_that_marks_V4()
         {
             JObject body = JObject.Parse(new Service1().saveProposalGen("P1"));
             Assert.Equal("COPS", (string)body["roleCode"]);
