@@ -297,9 +297,7 @@ namespace ActivAssureChanges
             basicdetailAttributeObj.Add(vAtt);
             saveProposalObj.basicdetailAttribute = basicdetailAttributeObj;
 
-            string saveProposalGenReq = Newtonsoft.Json.JsonConvert.SerializeObject(saveProposalObj);
-
-            return saveProposalGenReq;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(saveProposalObj);
         }
     }
 }
