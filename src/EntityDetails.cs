@@ -12,7 +12,7 @@ namespace ActivAssureChanges
         public object flag { get; set; }
         /// <summary>
         /// Compared as text with "4226" and "4227" to pick the products that get the version 4
-        /// marking; a null here throws in the caller.
+        /// marking; a null here matches neither, so the proposal is passed back as is.
         /// </summary>
         public string productCode { get; set; }
         public string productName { get; set; }
